@@ -664,7 +664,7 @@ namespace SpeedyCSVConverter
                 if (Convert.ToBoolean(dt.Rows[intCounter]["Use"]) == false)
                 {
                     dt.Rows[intCounter].Delete();
-                    intCounter = 0;
+                    intCounter--;
                 }
             }
             // If every column in use is "String", the table is left as it is.
