@@ -179,7 +179,7 @@ namespace SpeedyCSVConverter
 			// the wrong field. Passing more values than there are columns makes Rows.Add throw,
 			// and columns left without a value fall back to their defaults. If strDefaultPath is
 			// still null, the folders come out as "\Input Files" and "\Output Files".
-			dsCS.Tables["OutFormatsSetting"].Rows.Add(new object[] { "Excel 2007 (.xlsx)", "Excel", false, false, strDefaultPath + @"\Input Files", "", "", strDefaultPath + @"\Output Files", "", true, true, false, "2007", "CSV", "Sheet1", "\t", "", "txt", "", "CRLF", "", true, "", "", "calibri", "x-large", "TFF", "Black", "#6CA6E6", "calibri", "large", "TFF", "Black", "groove", "2px", "Black", "#F4F4F4", "calibri light", "medium", "FFF", "#400040", "groove", "2px", "Black", "Root", "Table", false, false, "", "CRLF","txt", "Table1","Table1","General","","","","CRLF" }); 
+			dsCS.Tables["OutFormatsSetting"].Rows.Add(new object[] { "Excel 2007 (.xlsx)", "Excel", false, false, strDefaultPath + @"\Input Files", "", "", strDefaultPath + @"\Output Files", "", true, true, false, "2007", "Sheet1", "CSV", "\t", "", "txt", "", "CRLF", "", true, "", "", "calibri", "x-large", "TFF", "Black", "#6CA6E6", "calibri", "large", "TFF", "Black", "groove", "2px", "Black", "#F4F4F4", "calibri light", "medium", "FFF", "#400040", "groove", "2px", "Black", "Root", "Table", false, false, "", "CRLF","txt", "Table1","Table1","General","","","","CRLF" }); 
 		}
 		public void ResetSettings()
 		{

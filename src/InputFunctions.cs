@@ -378,8 +378,7 @@ namespace SpeedyCSVConverter
             }
             catch
             {
-                strReturn[0] = strInput;
-                return strReturn;
+                return new string[] { strInput };
             }
             return strReturn;
         }

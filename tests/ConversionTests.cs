@@ -143,6 +143,8 @@ namespace SpeedyCSVConverter
             AppSetting.dsCS.Tables["SortSetting"].Rows.Add(new object[] { "k", "Ascending" });
             new AppSetting().ResetSettings();
             Assert.Equal(";", drSetting["Delimiter"]);
+            DataRow drOutput = AppSetting.dsCS.Tables["OutFormatsSetting"].Rows[0];
+            Assert.Equal(new object[] { "Sheet1", "CSV" }, new[] { drOutput["ExcelSheetName"], drOutput["TextType"] });
             Assert.All(strFlags, strFlag => Assert.False((bool)drSetting[strFlag]));
             Assert.All(new[] { "Filter", "Replace", "ColumnSetting", "SortSetting" }, strTable => Assert.Empty(AppSetting.dsCS.Tables[strTable].Rows));
             drSetting["Delimiter"] = "";
