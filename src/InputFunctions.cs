@@ -17,14 +17,13 @@ namespace SpeedyCSVConverter
             // Reset drops both columns and rows, so nothing from an earlier run survives if the
             // import below fails.
             AppSetting.dtOutput.Reset();
-            InputFunctions obj = new InputFunctions();
             // Each stage has its own try block. When boolThrowErrorMessage is false, a failed
             // stage only shows a message box and the later stages still run on whatever table is
             // left.
             try
             {
                 // ImportFile returns a new table, which replaces the one just reset.
-                AppSetting.dtOutput = obj.ImportFile(strInputFilePath,strDelimiter,strWrapper,intHeaderInLine);
+                AppSetting.dtOutput = ImportFile(strInputFilePath,strDelimiter,strWrapper,intHeaderInLine);
             }
             catch (Exception ex)
             {
@@ -70,7 +69,7 @@ namespace SpeedyCSVConverter
                     }
                 }
                 //Column Setting
-                obj.ColumnSetting();
+                ColumnSetting();
             }
             catch (Exception ex)
             {
@@ -86,7 +85,7 @@ namespace SpeedyCSVConverter
             try
             {
                 //Sort
-                obj.Sort();
+                Sort();
 
             }
             catch (Exception ex)
@@ -103,7 +102,7 @@ namespace SpeedyCSVConverter
             try
             {
                 //Run Replace on converted data
-                obj.RunReplace();
+                RunReplace();
             }
             catch (Exception ex)
             {
@@ -119,7 +118,7 @@ namespace SpeedyCSVConverter
             try
             {
                 //Run Filter on converted data
-                obj.RunFilterOnConvertedData();
+                RunFilterOnConvertedData();
             }
             catch (Exception ex)
             {
@@ -135,7 +134,7 @@ namespace SpeedyCSVConverter
             try
             {
                 //Converted data types
-                obj.SetDataType();
+                SetDataType();
             }
             catch (Exception ex)
             {
